@@ -23,5 +23,7 @@ namespace FJ_GemMaker
             // Instance is set here so commands can reach the loaded plug-in.
             Instance = this;
         }
+
+        public static FJ_GemMakerPlugin Instance { get; private set; }
     }
 }
